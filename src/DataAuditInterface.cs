@@ -29,7 +29,7 @@ namespace DalleRex.DataAudit
 		/// The base name must match the embedded resource name, or every GetString call returns
 		/// null and the menu text reduces to the bare "...".
 		/// </summary>
-		private static ResourceManager resourceManager = new ResourceManager("DataAudit.Language", Assembly.GetExecutingAssembly());
+		internal static ResourceManager resourceManager = new ResourceManager("DataAudit.Language", Assembly.GetExecutingAssembly());
 
 		#endregion // Variables
 
