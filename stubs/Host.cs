@@ -27,7 +27,7 @@ namespace DalleRex.Host
 				objPlugIn.Host = this;
 				objPlugIn.Init();
 				this.PlugIns.Add(objPlugIn);
-				foreach (PWMenuItem mni in objPlugIn.MenuItems ?? new PWMenuItem[0])
+				foreach (PWMenuItem mni in objPlugIn.MenuItems)
 				{
 					ToolStripMenuItem mnuTop = this.MainMenuStrip.Items[mni.MenuName] as ToolStripMenuItem;
 					if (mnuTop == null)
