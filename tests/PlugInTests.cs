@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using System.Windows.Forms;
 using DalleRex.DataAudit;
 using DalleRex.Host;
@@ -54,6 +56,23 @@ public class PlugInTests
 			Assert.Equal("Data Audit", Assert.IsType<DataAuditForm>(shown).Text);
 			Assert.Null(host.GetPlugInForm(plug, 0));
 		}
+	}
+
+	class RecordingHost : IHostBI
+	{
+		public int Created;
+		public IPlugInForm GetPlugInForm(IPlugBI objPlugIn, int iPlugInFormID) { return null; }
+		public IPlugInForm CreatePlugInForm(IPlugBI objPlugIn, int iPlugInFormID, object objData, int iValue) { Created++; return null; }
+	}
+
+	[Fact]
+	public void ClickWithNoSenderOpensNothing()
+	{
+		RecordingHost host = new RecordingHost();
+		IPlugBI plug = new DataAuditInterface();
+		plug.Host = host;
+		typeof(DataAuditInterface).GetMethod("mnuDataAudit_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plug, new object[] { null, EventArgs.Empty });
+		Assert.Equal(0, host.Created);
 	}
 
 	[Fact]
