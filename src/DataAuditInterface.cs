@@ -195,9 +195,7 @@ namespace DalleRex.DataAudit
 				PWMenuItem mni = new PWMenuItem(resourceManager.GetString("srDataAudit") + "...",  resourceManager.GetString("srDataBase"), this);
                 mni.Click += new EventHandler(this.mnuDataAudit_Click);
 
-				PWMenuItem[] ami = new PWMenuItem[1] { mni };
-
-				return ami;
+				return new PWMenuItem[1] { mni };
 			}
 		}
 
